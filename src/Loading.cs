@@ -32,6 +32,7 @@ public class Loading : MonoBehaviour
         Invoke("After", 3.0f);
         // Reads the GUITexture insets 0.1 s after start rather than in Start.
         Invoke("After1", 0.1f);
+        StartCoroutine("SetText", _loadingText.text);
 
         AdsManager.HideGPlusBtn();
     }

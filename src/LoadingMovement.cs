@@ -25,6 +25,7 @@ public class LoadingMovement : MonoBehaviour
         screenWidtForCar = Screen.width;
         Invoke("After", 3.0f);
         Invoke("After1", 0.1f);
+        StartCoroutine("SetText", _loadingText.text);
     }
 
     void After()
