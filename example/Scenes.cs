@@ -148,8 +148,8 @@ public static class Scenes
         CameraFollow follow = cam.AddComponent<CameraFollow>();
         follow.target = car.transform;
 
-        Obstacle("Wall", 7, 0, 400);
-        Obstacle("Block1", 0, 150, 4);
+        Obstacle("Wall", 7, 40, 120);
+        Obstacle("Block1", 0, 250, 4);
         Obstacle("Block2", -7, 450, 4);
 
         UIManager ui = new GameObject("UIManager").AddComponent<UIManager>();

@@ -90,7 +90,8 @@ public class MenuTests
         Start("Menu");
         Do("wait 1");
         Color c = Camera.main.backgroundColor;
-        Assert.True(c.r > 0.4f && c.r < 0.6f && c.g == 0);
+        Assert.Equal(Mathf.PingPong(Time.time / 2, 1), c.r, 1);
+        Assert.Equal(0, c.g);
         Do("wait 4");
         Assert.Equal("Menu", EngineHost.CurrentScene);
         Assert.Equal(1280 * 2 / 3f, Find("car").GetComponent<GUITexture>().pixelInset.x, 1);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -28,7 +29,15 @@ public static class Play
             string[] kv = pair.Split('=');
             PlayerPrefs.SetString(kv[0], kv[1]);
         }
-        typeof(StaticVariables).TypeInitializer.Invoke(null, null);
+        // Clears StaticVariables and runs its initializers again, so they read the saved game afresh.
+        foreach (FieldInfo field in typeof(StaticVariables).GetFields(BindingFlags.Public | BindingFlags.Static))
+        {
+            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        }
+        unsafe
+        {
+            ((delegate*<void>)typeof(StaticVariables).TypeInitializer.MethodHandle.GetFunctionPointer())();
+        }
         StaticVariables.garagePopupShowing = false;
         SwipeScript.canControl = false;
         Time.timeScale = 1;
