@@ -136,6 +136,7 @@ public static class Scenes
         car.transform.position = player.transform.position;
         car.transform.parent = player.transform;
         car.boostValue = 40;
+        car._state = CarController.CarState.normal;
         car.tutoLeftisPlaying = true;
         car.leftTarget.transform.position = new Vector3(-7, 1, 0);
         car.rightTarget.transform.position = new Vector3(7, 1, 0);

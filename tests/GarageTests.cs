@@ -79,6 +79,10 @@ public class GarageTests
         Do("click CarFront", "wait 1.1", "click BuyCash");
         Assert.Equal(0, StaticVariables.unlockedCars[3]);
         Assert.Equal(500, StaticVariables.totalGameScore);
+        EngineHost.LoadScene("Garage");
+        Do("wait 1");
+        Assert.NotNull(Find("Car3"));
+        Assert.True(Enabled("CarSelectionPlay"));
     }
 
     [Fact]
@@ -110,8 +114,8 @@ public class GarageTests
     [Fact]
     public void MissionsAreSteppedAndPlaySavesTheChoice()
     {
-        Start("Garage", Done, "UnlockedCars=1_1_0_0_0_", "CurrentlyUsingCar=2", "UnlockedStarsTheme1=0_3_2_0_0_");
-        Do("wait 1", "click CarSelectionPlay", "wait 0.5", "click StuntRun", "wait 0.5");
+        Start("Garage", Done, "UnlockedCars=1_1_0_0_0_", "UnlockedStarsTheme1=0_3_2_0_0_");
+        Do("wait 1", "click CarFront", "wait 1.1", "click CarSelectionPlay", "wait 0.5", "click StuntRun", "wait 0.5");
         Assert.Equal("1", Text("missionNumber"));
         Do("click NextMission", "wait 0.4", "click NextMission", "wait 0.4", "click PrevMission", "wait 0.4");
         Assert.Equal("2", Text("missionNumber"));
@@ -122,6 +126,9 @@ public class GarageTests
         Assert.Equal("Loading", EngineHost.CurrentScene);
         Do("wait 3");
         Assert.Equal("GameScene1", EngineHost.CurrentScene);
+        EngineHost.LoadScene("Garage");
+        Do("wait 1");
+        Assert.NotNull(Find("Car2"));
     }
 
     [Theory]
@@ -166,6 +173,7 @@ public class GarageTests
         Do("click unlockAllCarsPopUp", "wait 0.5");
         Assert.Contains("unlockallcars was not paid", Printed);
         Assert.Equal("false", StaticVariables.unlockedAllCars);
+        Assert.Equal(new[] { 1, 0, 0, 0, 0 }, StaticVariables.unlockedCars);
         Assert.Equal(2, At("UnlockCarsPopup").x);
         Do("click CarSelectionPlay", "wait 0.5", "click MissionBack", "wait 0.5", "click CarSelectionPlay", "wait 0.5",
             "click MissionBack", "wait 0.5", "click CarSelectionPlay", "wait 0.5");
