@@ -117,8 +117,9 @@ public static class Scenes
         garage.unlockAllcarsSide = Page("CarsBanner", 0.7f, "unlockAllCars", "", "", "", "", "", "", "", "", "", "");
         garage.unlockAlllevelsSide = Page("LevelsBanner", 0.6f, "unlockAllLevels", "", "", "", "", "", "", "", "", "", "");
         garage.carNamesStrings = new[] { "Viper", "Comet", "Bolt", "Falcon", "Storm" };
-        garage.carCostMoney = new[] { 0, 0, 2000, 4000, 8000 };
-        garage.carCostGold = new[] { 0, 0, 20, 40, 80 };
+        // Car 1 is the tutorial's free car; car 2 is unlocked by videos, out of reach of coins and gold.
+        garage.carCostMoney = new[] { 0, 999999, 2000, 4000, 8000 };
+        garage.carCostGold = new[] { 0, 99999, 20, 40, 80 };
         Wiring.Fill(garage);
     }
 
