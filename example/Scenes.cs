@@ -9,6 +9,7 @@ public static class Scenes
 {
     public static void Register()
     {
+        EngineHost.AddLayer("Obstacle");
         foreach (string name in new[] { "Menu", "Loading", "Garage", "GameScene1" })
         {
             string scene = name;
@@ -243,6 +244,7 @@ public static class Scenes
     {
         GameObject block = new GameObject(name);
         block.tag = "Obstacle";
+        block.layer = LayerMask.NameToLayer("Obstacle");
         block.transform.position = new Vector3(lane, 1.5f, z + length / 2);
         block.AddComponent<BoxCollider>().size = new Vector3(4, 3, length);
     }

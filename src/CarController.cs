@@ -95,10 +95,10 @@ public class CarController : MonoBehaviour
     void Update()
     {
 		
-		// Linecast is true when something lies between the car and the side target. LeftMove and
-		// RightMove return early while the matching flag is true.
-		leftSideFree = Physics.Linecast(this.transform.position,leftTarget.transform.position,LayerMask.NameToLayer("Obstacle"));
-		rightSideFree = Physics.Linecast(this.transform.position,rightTarget.transform.position,LayerMask.NameToLayer("Obstacle"));
+		// Linecast is true when something on the Obstacle layer lies between the car and the side
+		// target. LeftMove and RightMove return early while the matching flag is true.
+		leftSideFree = Physics.Linecast(this.transform.position,leftTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
+		rightSideFree = Physics.Linecast(this.transform.position,rightTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
 
         // The camera only moves out while the distance is at or below 25. From 25 at 60 fps one
         // frame adds about 0.83, and the next frame switches to the slower pull back of 10 per
@@ -367,11 +367,12 @@ public class CarController : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call schedules its own After3, so the earliest pending one clears upSwiped.
+    /// Each call puts off the pending After3, so upSwiped clears 1 s after the latest swipe.
     /// </summary>
     public void UpSwipe()
     {
         upSwiped = true;
+        CancelInvoke("After3");
         Invoke("After3", 1f);
 		if(tutoJumpisPlaying)
 		{

@@ -9,7 +9,7 @@ public class GarageUIController : MonoBehaviour
 
     /// <summary>
     /// Shared handle that MenuCamera reads every frame. OnEnable sets it only when it is empty, so
-    /// the first enabled instance keeps it.
+    /// the first enabled instance keeps it until it is disabled.
     /// </summary>
     public static GarageUIController _garageUi;
     public Texture[] buyCoins;
@@ -95,7 +95,7 @@ public class GarageUIController : MonoBehaviour
         }
     }
 
-    void OnDisble()
+    void OnDisable()
     {
         if (_garageUi != null)
         {

@@ -168,12 +168,12 @@ public class MenuCamera : MonoBehaviour
     void LateUpdate()
     {
         // Before orbiting starts, the camera eases to a point behind and above the target, rotated
-        // by the target's smoothed z angle.
+        // by the target's smoothed y angle.
         if (!_rotateAround)
         {
-            float yAngle = Mathf.SmoothDampAngle(transform.localEulerAngles.z, target.localEulerAngles.z, ref yVelocity, smooth);
+            float yAngle = Mathf.SmoothDampAngle(transform.localEulerAngles.y, target.localEulerAngles.y, ref yVelocity, smooth);
             Vector3 position = target.position;
-            position += Quaternion.Euler(0f, 0f, yAngle) * new Vector3(0f, yOffset, -distance);
+            position += Quaternion.Euler(0f, yAngle, 0f) * new Vector3(0f, yOffset, -distance);
             transform.position = Vector3.Lerp(transform.position, position, Time.deltaTime * speed * 10);
             transform.LookAt(target);
         }

@@ -42,6 +42,14 @@ namespace UnityEngine
             builders[name] = build;
         }
 
+        /// <summary>
+        /// Names the next user layer, 8 on.
+        /// </summary>
+        public static void AddLayer(string name)
+        {
+            LayerMask.names.Add(name);
+        }
+
         public static string SceneName(int index)
         {
             return sceneNames[index];
@@ -243,6 +251,11 @@ namespace UnityEngine
         internal static void Invoke(MonoBehaviour b, string method, float delay)
         {
             timers.Add(new Timer { owner = b, method = method, due = Time.time + delay });
+        }
+
+        internal static void CancelInvoke(MonoBehaviour b, string method)
+        {
+            timers.RemoveAll(t => t.owner == b && t.method == method);
         }
 
         /// <summary>

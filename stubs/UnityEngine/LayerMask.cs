@@ -1,13 +1,16 @@
-// Stand-in for the Unity engine (not rebuilt): only Unity's built-in layers have names.
+// Stand-in for the Unity engine (not rebuilt): Unity's built-in layers, then the user layers, 8 on,
+// that the host names as a project's settings do.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public struct LayerMask
     {
-        static readonly string[] builtIn = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        internal static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
 
         public static int NameToLayer(string layerName)
         {
-            return layerName == "" ? -1 : System.Array.IndexOf(builtIn, layerName);
+            return layerName == "" ? -1 : names.IndexOf(layerName);
         }
     }
 }

@@ -12,6 +12,11 @@ namespace UnityEngine
             EngineHost.Invoke(this, methodName, time);
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.CancelInvoke(this, methodName);
+        }
+
         public void StartCoroutine(string methodName, object value)
         {
             EngineHost.StartCoroutine(this, methodName, value);
