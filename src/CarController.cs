@@ -97,8 +97,8 @@ public class CarController : MonoBehaviour
 		
 		// Linecast is true when something on the Obstacle layer lies between the car and the side
 		// target. LeftMove and RightMove return early while the matching flag is true.
-		leftSideFree = Physics.Linecast(this.transform.position,leftTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
-		rightSideFree = Physics.Linecast(this.transform.position,rightTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
+		leftSideFree = Physics.Linecast(transform.position,leftTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
+		rightSideFree = Physics.Linecast(transform.position,rightTarget.transform.position,1 << LayerMask.NameToLayer("Obstacle"));
 
         // The camera only moves out while the distance is at or below 25. From 25 at 60 fps one
         // frame adds about 0.83, and the next frame switches to the slower pull back of 10 per

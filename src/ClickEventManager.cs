@@ -141,8 +141,8 @@ public class ClickEventManager : MonoBehaviour
             // GetAway needs at least 10 stars across all three modes, while Destruction needs more
             // than 20. With 20 stars GetAway opens but Destruction stays locked. unlockedAllLevels
             // is compared as the string "true".
-            int a = StaticVariables.stuntLevelStars + StaticVariables.destroyLevelStars + StaticVariables.getAwayStars;
-            if (StaticVariables.unlockedAllLevels == "true" || a >= 10)
+            int starsForGetAway = StaticVariables.stuntLevelStars + StaticVariables.destroyLevelStars + StaticVariables.getAwayStars;
+            if (StaticVariables.unlockedAllLevels == "true" || starsForGetAway >= 10)
             {
                 StaticVariables.selectedThemeNumber = 2;
                 GarageUIController._garageUi.ThemeSelection();
@@ -155,11 +155,11 @@ public class ClickEventManager : MonoBehaviour
             break;
 
         case ("Destruction"):
-            int b = StaticVariables.stuntLevelStars + StaticVariables.destroyLevelStars + StaticVariables.getAwayStars;
+            int starsForDestruction = StaticVariables.stuntLevelStars + StaticVariables.destroyLevelStars + StaticVariables.getAwayStars;
             _events.clickedNow = true;
             _events.AfterClick();
 
-            if (StaticVariables.unlockedAllLevels == "true" || b > 20)
+            if (StaticVariables.unlockedAllLevels == "true" || starsForDestruction > 20)
             {
                 StaticVariables.selectedThemeNumber = 3;
                 GarageUIController._garageUi.ThemeSelection();
@@ -210,7 +210,7 @@ public class ClickEventManager : MonoBehaviour
             // Find returns null if no object named AudioEffect exists, and SendMessage then
             // throws.
             StaticVariables.soundOff = !StaticVariables.soundOff;
-            GameObject.Find("AudioEffect").gameObject.SendMessage("ChangeTexture");
+            GameObject.Find("AudioEffect").SendMessage("ChangeTexture");
             break;
 
         case ("BuyCash"):

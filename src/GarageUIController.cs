@@ -154,8 +154,7 @@ public class GarageUIController : MonoBehaviour
         string[] _temp = StaticVariables.unlockedCarString.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            int _num = int.Parse(_temp[i]);
-            StaticVariables.unlockedCars[i] = _num;
+            StaticVariables.unlockedCars[i] = int.Parse(_temp[i]);
         }
 
         carDetailMain.texture = null;
@@ -165,7 +164,7 @@ public class GarageUIController : MonoBehaviour
         // shown car is restored and the thumbnail strip is scrolled to it.
         if (StaticVariables.unlockedCars[0] == 1)
         {
-            playButton.enabled = true; ;
+            playButton.enabled = true;
             SetCarDetails(StaticVariables.selectedCartoShow);
             SetDownCars();
         }
@@ -195,23 +194,20 @@ public class GarageUIController : MonoBehaviour
         _temp = StaticVariables.unlockedStarsTheme1String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            int _num = int.Parse(_temp[i]);
-            StaticVariables.unlockedStarsTheme1[i] = _num;
+            StaticVariables.unlockedStarsTheme1[i] = int.Parse(_temp[i]);
         }
 
         _temp = StaticVariables.unlockedStarsTheme2String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            int _num = int.Parse(_temp[i]);
-            StaticVariables.unlockedStarsTheme2[i] = _num;
+            StaticVariables.unlockedStarsTheme2[i] = int.Parse(_temp[i]);
         }
 
 
         _temp = StaticVariables.unlockedStarsTheme3String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            int _num = int.Parse(_temp[i]);
-            StaticVariables.unlockedStarsTheme3[i] = _num;
+            StaticVariables.unlockedStarsTheme3[i] = int.Parse(_temp[i]);
         }
     }
 
@@ -418,8 +414,7 @@ public class GarageUIController : MonoBehaviour
             Invoke("After1", 1.0f);
         }
 
-        AudioClip clickSound = AudioManager._manager.carSelectionButton;
-        AudioSource.PlayClipAtPoint(clickSound, Vector3.zero);
+        AudioSource.PlayClipAtPoint(AudioManager._manager.carSelectionButton, Vector3.zero);
     }
 
     public void SetCarBackward()
@@ -437,8 +432,7 @@ public class GarageUIController : MonoBehaviour
             Invoke("After1", 1.0f);
         }
 
-        AudioClip clickSound = AudioManager._manager.carSelectionButton;
-        AudioSource.PlayClipAtPoint(clickSound, Vector3.zero);
+        AudioSource.PlayClipAtPoint(AudioManager._manager.carSelectionButton, Vector3.zero);
     }
 
     void After1()
@@ -454,7 +448,7 @@ public class GarageUIController : MonoBehaviour
     {
         for (int i = 0; i < 5; i++)
         {
-            iTween.MoveAdd(carImagesDown[i].gameObject, iTween.Hash("x", -0.3f * (StaticVariables.selectedCartoShow - 1), "time", 0.4f));
+            iTween.MoveAdd(carImagesDown[i], iTween.Hash("x", -0.3f * (StaticVariables.selectedCartoShow - 1), "time", 0.4f));
             carImagesDown[i].transform.localScale = new Vector3(-0.1f, -0.02f, 1);
         }
 
@@ -471,11 +465,11 @@ public class GarageUIController : MonoBehaviour
         {
             if (left)
             {
-                iTween.MoveAdd(carImagesDown[i].gameObject, iTween.Hash("x", -0.3f, "time", 0.8f));
+                iTween.MoveAdd(carImagesDown[i], iTween.Hash("x", -0.3f, "time", 0.8f));
             }
             else
             {
-                iTween.MoveAdd(carImagesDown[i].gameObject, iTween.Hash("x", 0.3f, "time", 0.8f));
+                iTween.MoveAdd(carImagesDown[i], iTween.Hash("x", 0.3f, "time", 0.8f));
             }
         }
 
@@ -491,7 +485,7 @@ public class GarageUIController : MonoBehaviour
         }
         else
         {
-            carImagesDown[StaticVariables.selectedCartoShow].GetComponent<GUITexture>().transform.localScale = new Vector3(-0.1f, -0.02f, 1);
+            carImagesDown[StaticVariables.selectedCartoShow].transform.localScale = new Vector3(-0.1f, -0.02f, 1);
 
             iTween.MoveFrom(carDetailMain.gameObject, iTween.Hash("x", -1.5f, "easetype", iTween.EaseType.linear, "Time", 0.5f));
             iTween.MoveFrom(buyDetailMain.gameObject, iTween.Hash("x", -1.5f, "easetype", iTween.EaseType.linear, "Time", 0.5f));

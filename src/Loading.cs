@@ -50,7 +50,7 @@ public class Loading : MonoBehaviour
         _new = roadSkidMark.pixelInset;
         roadSkidMark.pixelInset = _new;
         moveCar = true;
-        roadSkidMark.GetComponent<GUITexture>().enabled = true;
+        roadSkidMark.enabled = true;
     }
 
     // Update is called once per frame
@@ -78,8 +78,7 @@ public class Loading : MonoBehaviour
         }
         if (loadGame)
         {
-            float _load = Application.GetStreamProgressForLevel(levelname);
-            if (_load == 1.0f)
+            if (Application.GetStreamProgressForLevel(levelname) == 1.0f)
             {
                 Application.LoadLevel(levelname);
             }

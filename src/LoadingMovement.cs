@@ -41,7 +41,7 @@ public class LoadingMovement : MonoBehaviour
         _new = roadSkidMark.pixelInset;
         roadSkidMark.pixelInset = _new;
         moveCar = true;
-        roadSkidMark.GetComponent<GUITexture>().enabled = true;
+        roadSkidMark.enabled = true;
     }
 
     // Update is called once per frame
