@@ -235,7 +235,7 @@ public class CarController : MonoBehaviour
 
     /// <summary>
     /// Lanes sit at x -7, 0 and 7. From 0 the car goes to -7, from 7 it goes to 0, and at -7 it
-    /// stays put. The yaw lean is undone after 0.2 s by After2.
+    /// stays put. The yaw lean is undone after 0.2 s by EndLean.
     /// </summary>
     public void LeftMove()
     {
@@ -267,7 +267,7 @@ public class CarController : MonoBehaviour
             rotateLeft = true;
             UpSwipe();
         }
-        Invoke("After2", 0.2f);
+        Invoke("EndLean", 0.2f);
 		if(tutoLeftisPlaying)
 		{
 			TutoManager._tutoManager.SetTutoOff();
@@ -336,14 +336,14 @@ public class CarController : MonoBehaviour
             UpSwipe();
         }
 
-        Invoke("After2", 0.2f);
+        Invoke("EndLean", 0.2f);
 		if(tutoRightisPlaying)
 		{
 			TutoManager._tutoManager.SetTutoOff();
 		}
     }
     /// <summary>
-    /// An up swipe within the last second raises the jump from 10 to 15. After1 ends the flying
+    /// An up swipe within the last second raises the jump from 10 to 15. EndJump ends the flying
     /// state at 0.5 s, while the flying flag lasts 1 s, or 1.5 s after an up swipe.
     /// </summary>
     public void JumpCar()
@@ -362,18 +362,18 @@ public class CarController : MonoBehaviour
 
         }
         _state = CarState.flying;
-        StartCoroutine("After", 1f);
-        Invoke("After1", 0.5f);
+        StartCoroutine("EndFlight", 1f);
+        Invoke("EndJump", 0.5f);
     }
 
     /// <summary>
-    /// Each call puts off the pending After3, so upSwiped clears 1 s after the latest swipe.
+    /// Each call puts off the pending ClearUpSwipe, so upSwiped clears 1 s after the latest swipe.
     /// </summary>
     public void UpSwipe()
     {
         upSwiped = true;
-        CancelInvoke("After3");
-        Invoke("After3", 1f);
+        CancelInvoke("ClearUpSwipe");
+        Invoke("ClearUpSwipe", 1f);
 		if(tutoJumpisPlaying)
 		{
 			TutoManager._tutoManager.SetTutoOff();
@@ -381,13 +381,13 @@ public class CarController : MonoBehaviour
         
     }
 
-    void After3()
+    void ClearUpSwipe()
     {
         upSwiped = false;
 
     }
 
-    void After1()
+    void EndJump()
     {
         rotationTime = 0.5f;
         targetRotationX = 0f;
@@ -397,7 +397,7 @@ public class CarController : MonoBehaviour
     /// With time 1 the flight ends at 1 s, or at 1.5 s if upSwiped is still set at the 1 s mark.
     /// The camera then eases back for 0.5 s.
     /// </summary>
-    IEnumerator After(float time)
+    IEnumerator EndFlight(float time)
     {
         yield return new WaitForSeconds(time);
         if (!upSwiped)
@@ -410,16 +410,16 @@ public class CarController : MonoBehaviour
             flying = false;
         }
         moveCameraBack = true;
-        Invoke("After4", 0.5f);
+        Invoke("StopMovingCameraBack", 0.5f);
 
     }
 
-    void After2()
+    void EndLean()
     {
         targetRotationY = 0;
     }
 
-    void After4()
+    void StopMovingCameraBack()
     {
         moveCameraBack = false;
     }

@@ -130,7 +130,7 @@ public class GarageUIController : MonoBehaviour
         CheckUnlocks();
         // Counts garage loads 0.8 s after start, so the unlock-all-cars popup appears on every
         // second visit.
-        Invoke("AfterRadomNumber", 0.8f);
+        Invoke("CountGarageLoad", 0.8f);
 
         // The side banner is shown only once the garage tutorial is done and not every car is
         // unlocked. Both flags are stored as the strings "true"/"false".
@@ -215,7 +215,7 @@ public class GarageUIController : MonoBehaviour
     /// Fires on the second garage load, then resets the counter: load 1 does nothing, load 2 shows
     /// the popup, load 3 starts over.
     /// </summary>
-    void AfterRadomNumber()
+    void CountGarageLoad()
     {
         StaticVariables.garageLoadedNumber++;
         if (StaticVariables.garageLoadedNumber == 2)
@@ -328,10 +328,10 @@ public class GarageUIController : MonoBehaviour
             _animationParents[i].CallStart();
         }
         // cameraCameToStart turns true 1 s after the panels start animating in. HideUi clears it.
-        Invoke("After", 1.0f);
+        Invoke("SetCameraCameToStart", 1.0f);
 
     }
-    void After()
+    void SetCameraCameToStart()
     {
         cameraCameToStart = true;
     }
@@ -393,9 +393,9 @@ public class GarageUIController : MonoBehaviour
     }
 
     /// <summary>
-    /// carSet blocks further presses for 1 s, until After1 runs. This keeps the 0.8 s thumbnail
-    /// slides from overlapping and the strip from drifting. The click sound plays even when already
-    /// at car 5.
+    /// carSet blocks further presses for 1 s, until ClearCarSet runs. This keeps the 0.8 s
+    /// thumbnail slides from overlapping and the strip from drifting. The click sound plays even
+    /// when already at car 5.
     /// </summary>
     public void SetCarForward()
     {
@@ -411,7 +411,7 @@ public class GarageUIController : MonoBehaviour
             SetDownCar(true);
             carSet = true;
 
-            Invoke("After1", 1.0f);
+            Invoke("ClearCarSet", 1.0f);
         }
 
         AudioSource.PlayClipAtPoint(AudioManager._manager.carSelectionButton, Vector3.zero);
@@ -429,13 +429,13 @@ public class GarageUIController : MonoBehaviour
             SetCarDetails(carNumber);
             SetDownCar(false);
             carSet = true;
-            Invoke("After1", 1.0f);
+            Invoke("ClearCarSet", 1.0f);
         }
 
         AudioSource.PlayClipAtPoint(AudioManager._manager.carSelectionButton, Vector3.zero);
     }
 
-    void After1()
+    void ClearCarSet()
     {
         carSet = false;
     }

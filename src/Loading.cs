@@ -29,20 +29,20 @@ public class Loading : MonoBehaviour
         // the Invoke timers.
         Time.timeScale = 1;
         screenWidtForCar = Screen.width;
-        Invoke("After", 3.0f);
+        Invoke("AllowLoad", 3.0f);
         // Reads the GUITexture insets 0.1 s after start rather than in Start.
-        Invoke("After1", 0.1f);
+        Invoke("StartMovingCar", 0.1f);
         StartCoroutine("SetText", _loadingText.text);
 
         AdsManager.HideGPlusBtn();
     }
 
-    void After()
+    void AllowLoad()
     {
         loadGame = true;
     }
 
-    void After1()
+    void StartMovingCar()
     {
         _new1 = car.pixelInset;
         _new.width = 10;

@@ -23,17 +23,17 @@ public class LoadingMovement : MonoBehaviour
         // paused the game.
         Time.timeScale = 1;
         screenWidtForCar = Screen.width;
-        Invoke("After", 3.0f);
-        Invoke("After1", 0.1f);
+        Invoke("AllowLoad", 3.0f);
+        Invoke("StartMovingCar", 0.1f);
         StartCoroutine("SetText", _loadingText.text);
     }
 
-    void After()
+    void AllowLoad()
     {
         loadGame = true;
     }
 
-    void After1()
+    void StartMovingCar()
     {
         _new1 = car.pixelInset;
         _new.width = 10;

@@ -48,10 +48,10 @@ public class MenuCamera : MonoBehaviour
     {
         touchLeftLimit = 0;
         touchRightLimit = Screen.width;
-        Invoke("After", 2f);
+        Invoke("StartRotateAround", 2f);
     }
 
-    void After()
+    void StartRotateAround()
     {
         _rotateAround = true;
     }
