@@ -151,10 +151,10 @@ public class GarageUIController : MonoBehaviour
     public void CheckUnlocks()
     {
         StaticVariables.unlockedCars = new int[5];
-        string[] _temp = StaticVariables.unlockedCarString.Split('_');
+        string[] _fields = StaticVariables.unlockedCarString.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            StaticVariables.unlockedCars[i] = int.Parse(_temp[i]);
+            StaticVariables.unlockedCars[i] = int.Parse(_fields[i]);
         }
 
         carDetailMain.texture = null;
@@ -191,23 +191,23 @@ public class GarageUIController : MonoBehaviour
         StaticVariables.unlockedStarsTheme2 = new int[5];
         StaticVariables.unlockedStarsTheme3 = new int[5];
 
-        _temp = StaticVariables.unlockedStarsTheme1String.Split('_');
+        _fields = StaticVariables.unlockedStarsTheme1String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            StaticVariables.unlockedStarsTheme1[i] = int.Parse(_temp[i]);
+            StaticVariables.unlockedStarsTheme1[i] = int.Parse(_fields[i]);
         }
 
-        _temp = StaticVariables.unlockedStarsTheme2String.Split('_');
+        _fields = StaticVariables.unlockedStarsTheme2String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            StaticVariables.unlockedStarsTheme2[i] = int.Parse(_temp[i]);
+            StaticVariables.unlockedStarsTheme2[i] = int.Parse(_fields[i]);
         }
 
 
-        _temp = StaticVariables.unlockedStarsTheme3String.Split('_');
+        _fields = StaticVariables.unlockedStarsTheme3String.Split('_');
         for (int i = 0; i < 5; i++)
         {
-            StaticVariables.unlockedStarsTheme3[i] = int.Parse(_temp[i]);
+            StaticVariables.unlockedStarsTheme3[i] = int.Parse(_fields[i]);
         }
     }
 
@@ -691,12 +691,12 @@ public class GarageUIController : MonoBehaviour
     /// </summary>
     public void SetString()
     {
-        string _temp = string.Empty;
+        string _unlocks = string.Empty;
         for (int i = 0; i < 5; i++)
         {
-            _temp += StaticVariables.unlockedCars[i].ToString() + "_";
+            _unlocks += StaticVariables.unlockedCars[i].ToString() + "_";
         }
-        PlayerPrefs.SetString("UnlockedCars", _temp);
+        PlayerPrefs.SetString("UnlockedCars", _unlocks);
 
         if (StaticVariables.garageTutoshown == "false")
         {

@@ -10,10 +10,10 @@ public class LoadingMovement : MonoBehaviour
     bool loadGame = false;
     public GUITexture car;
     public GUITexture roadSkidMark;
-    float roadVal;
-    float tempVal;
-    Rect _new;
-    Rect _new1;
+    float skidMarkWidth;
+    float progress;
+    Rect skidMarkInset;
+    Rect carInset;
     bool moveCar = false;
     public static float screenWidtForCar;
     // Use this for initialization
@@ -35,11 +35,11 @@ public class LoadingMovement : MonoBehaviour
 
     void StartMovingCar()
     {
-        _new1 = car.pixelInset;
-        _new.width = 10;
-        roadVal = roadSkidMark.pixelInset.width;
-        _new = roadSkidMark.pixelInset;
-        roadSkidMark.pixelInset = _new;
+        carInset = car.pixelInset;
+        skidMarkInset.width = 10;
+        skidMarkWidth = roadSkidMark.pixelInset.width;
+        skidMarkInset = roadSkidMark.pixelInset;
+        roadSkidMark.pixelInset = skidMarkInset;
         moveCar = true;
         roadSkidMark.enabled = true;
     }
@@ -48,31 +48,31 @@ public class LoadingMovement : MonoBehaviour
     void Update()
     {
         // Progress goes from 0 to 1 over 2 seconds, then stays at 1.
-        if (tempVal < 1)
+        if (progress < 1)
         {
-            tempVal += Time.deltaTime / 2.0f;
+            progress += Time.deltaTime / 2.0f;
         }
         else
         {
-            tempVal = 1;
+            progress = 1;
         }
         if (moveCar)
         {
             // Car x is clamped between 50 px and two thirds of the screen width.
-            _new1.x = Mathf.Clamp((screenWidtForCar - screenWidtForCar / 3) * tempVal, 50, screenWidtForCar - screenWidtForCar / 3);
-            car.pixelInset = _new1;
-            _new.width = roadVal * (tempVal / 100) * 100;
-            roadSkidMark.pixelInset = _new;
+            carInset.x = Mathf.Clamp((screenWidtForCar - screenWidtForCar / 3) * progress, 50, screenWidtForCar - screenWidtForCar / 3);
+            car.pixelInset = carInset;
+            skidMarkInset.width = skidMarkWidth * (progress / 100) * 100;
+            roadSkidMark.pixelInset = skidMarkInset;
         }
     }
 
     IEnumerator SetText(string _text)
     {
-        string temp = string.Empty;
+        string typed = string.Empty;
         for (int i = 0; i < _text.Length; i++)
         {
-            temp = temp.Insert(i, _text[i].ToString());
-            _loadingText.text = temp;
+            typed = typed.Insert(i, _text[i].ToString());
+            _loadingText.text = typed;
             yield return new WaitForSeconds(0.2f);
         }
         StartCoroutine("SetText", "...");

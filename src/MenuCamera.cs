@@ -11,7 +11,7 @@ public class MenuCamera : MonoBehaviour
     public float distance = 5.0f;
     float yVelocity;
 
-    float time1, time2;
+    float tapStartTime, tapEndTime;
 
     bool isTap = false;
 
@@ -40,7 +40,7 @@ public class MenuCamera : MonoBehaviour
     float touchRightLimit;
     float touchLeftLimit;
 
-    float tempXDiff = 0;
+    float lastXDiff = 0;
 
     Transform _tempTransform;
 
@@ -65,10 +65,10 @@ public class MenuCamera : MonoBehaviour
     {
         if (popupShowing) return;
 
-        Vector3 _temp = transform.localEulerAngles;
+        Vector3 angles = transform.localEulerAngles;
         // Pitch is kept within 0..50 degrees.
-        _temp.x = Mathf.Clamp(_temp.x, 0, 50);
-        transform.localEulerAngles = _temp;
+        angles.x = Mathf.Clamp(angles.x, 0, 50);
+        transform.localEulerAngles = angles;
 
         if (_rotateAround)
         {
@@ -122,16 +122,16 @@ public class MenuCamera : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && GarageUIController._garageUi.cameraEffectCanPlay && GarageClick.touched && !SwipeScript.canControl)
         {
             isTap = true;
-            time1 = Time.time;
+            tapStartTime = Time.time;
         }
 
         if (Input.GetMouseButtonUp(0) && isTap)
         {
             GarageClick.touched = false;
             isTap = false;
-            time2 = Time.time;
+            tapEndTime = Time.time;
 
-            if (time2 - time1 < 0.2f)
+            if (tapEndTime - tapStartTime < 0.2f)
             {
             }
         }
@@ -141,7 +141,7 @@ public class MenuCamera : MonoBehaviour
             xDiff = Input.mousePosition.x - initialPos.x;
             if (xDiff != 0)
             {
-                tempXDiff = xDiff;
+                lastXDiff = xDiff;
             }
             yDiff = Input.mousePosition.y - initialPos.y;
             initialPos = Input.mousePosition;
@@ -182,7 +182,7 @@ public class MenuCamera : MonoBehaviour
         // direction.
         if (!isSingleTouchEnabled && _rotateAround)
         {
-            if (tempXDiff > 0)
+            if (lastXDiff > 0)
             {
                 xDiff = 0.05f;
             }
